@@ -1,6 +1,5 @@
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
-using System.Windows;
 using System.Windows.Forms;
 
 namespace CyroLia
