@@ -54,10 +54,10 @@ namespace CyroLia
         /// </summary>
         public void SetVertexBufferMat(VertexBuffer vb, CustomVertex.PositionColored[] verts)
         {
-            // Locking with offset 0 and size 0 maps the whole buffer, so the array has one element
+            // Locking at offset 0 maps the whole buffer, so the array has one element
             // per vertex. verts must not be longer than the buffer, or the copy throws before
             // Unlock and the buffer stays locked.
-            CustomVertex.PositionColored[] vt = (CustomVertex.PositionColored[])vb.Lock(0, 0);
+            CustomVertex.PositionColored[] vt = (CustomVertex.PositionColored[])vb.Lock(0, LockFlags.None);
             int iMax = verts.GetLength(0);
 
             for (int i = 0; i < iMax; i++)
@@ -82,7 +82,7 @@ namespace CyroLia
 
         public void SetVertexBufferMat(VertexBuffer vb, CustomVertex.PositionNormal[] verts)
         {
-            CustomVertex.PositionNormal[] vt = (CustomVertex.PositionNormal[])vb.Lock(0, 0);
+            CustomVertex.PositionNormal[] vt = (CustomVertex.PositionNormal[])vb.Lock(0, LockFlags.None);
             int iMax = verts.GetLength(0);
 
             for (int i = 0; i < iMax; i++)
@@ -106,7 +106,7 @@ namespace CyroLia
 
         public void SetVertexBufferMat(VertexBuffer vb, CustomVertex.PositionNormalTextured[] verts)
         {
-            CustomVertex.PositionNormalTextured[] vt = (CustomVertex.PositionNormalTextured[])vb.Lock(0, 0);
+            CustomVertex.PositionNormalTextured[] vt = (CustomVertex.PositionNormalTextured[])vb.Lock(0, LockFlags.None);
             int iMax = verts.GetLength(0);
 
             for (int i = 0; i < iMax; i++)
